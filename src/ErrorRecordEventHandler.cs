@@ -1,0 +1,4 @@
+/// <summary>
+/// A listener that ErrorRecord hands each record to.
+/// </summary>
+internal delegate void ErrorRecordEventHandler(object sender, ErrorRecordEventArgs e);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Collections;
 using jj6U5pMhtmy5DeThQ1Y;
@@ -29,6 +30,7 @@ public class ItemListTests
         Assert.Equal(16, new ItemList().GetCapacity());
         Assert.Equal(2, new ItemList(new[] { a, b }).Count);
         Assert.Same(b, new ItemList(new ArrayList { a, b })[1]);
+        Assert.Same(b, new ItemList(new ItemList(new[] { a, b }))[1]);
         var ranges = new ItemList();
         Assert.Equal(4, ranges.AddRange(list));
         Assert.Equal(2, ranges.AddRange(new[] { a, b }));
@@ -62,14 +64,15 @@ public class ItemListTests
         Assert.Equal(2, list.Add(d));
 
         list.Remove(a);
-        Assert.Null(list[0]);
-        Assert.Equal(3, list.Count);
-        Assert.Equal(3, list.Add(c));
+        Assert.Same(b, list[0]);
+        Assert.Equal(2, list.Count);
+        Assert.Equal(new[] { b, d }, list.Cast<object>());
+        Assert.Equal(2, list.Add(c));
 
         list.Clear();
         Assert.Empty(list);
         Assert.Null(list[1]);
-        Assert.Equal(5, list.GetCapacity());
+        Assert.Equal(3, list.GetCapacity());
         Assert.Equal(0, list.Add(a));
     }
 
@@ -134,5 +137,9 @@ public class ItemListTests
         }
         Assert.True(adding.Join(5000));
         Assert.Same(c, inner[2]);
+
+        var clone = (ItemList)sync.Clone();
+        Assert.Equal(3, clone.Count);
+        Assert.Same(c, clone[2]);
     }
 }

@@ -30,7 +30,7 @@ namespace Collections
         }
 
         public ItemList(ItemList list)
-            : this(list.Count)
+            : this((ICollection)list)
         {
         }
 
@@ -72,7 +72,7 @@ namespace Collections
 
         public virtual bool IsSynchronized
         { 
-            get { return true; } 
+            get { return false; } 
         }
 
         public virtual object SyncRoot
@@ -118,8 +118,8 @@ namespace Collections
 
         public virtual object Clone()
         {
-            // This constructor only allocates Count slots. The lines below fill them and copy
-            // count and tail, so the clone adds at the same slot.
+            // This constructor allocates Count slots and fills them. The lines below copy the
+            // slots again along with count and tail, so the clone adds at the same slot.
             ItemList copy = new ItemList(this);
             Array.Copy(this.items, 0, copy.items, 0, copy.items.Length);
             copy.count = this.count;
@@ -152,14 +152,20 @@ namespace Collections
 
         public virtual void RemoveAt(int index)
         {
-            // Only removing the slot just below tail moves tail back, so the next Add reuses that
-            // slot. Any other index is just cleared.
+            // Removing the slot just below tail moves tail back, so the next Add reuses that
+            // slot. Any other held slot has the items above it moved down one, then the last
+            // slot is removed the same way.
             if (index == this.tail - 1)
                 this.RemoveLast(index);
             else
             {
                 int slot = index % this.GetCapacity();
                 this.items[slot] = null;
+                if (slot < this.tail)
+                {
+                    Array.Copy(this.items, slot + 1, this.items, slot, this.tail - 1 - slot);
+                    this.RemoveLast(this.tail - 1);
+                }
             }
         }
 
@@ -464,6 +470,12 @@ namespace Collections
                 {
                     return this.inner.IsReadOnly;
                 }
+            }
+
+            public override object Clone()
+            { 
+                lock (this.inner) 
+                    return this.inner.Clone(); 
             }
 
             public override IItemEnumerator GetEnumerator()

@@ -101,9 +101,9 @@ namespace Durations
 			return description;
 		}
 
-		public override bool Equals(object e)
+		public override bool Equals(object obj)
 		{
-			Timeout other = e as Timeout;
+			Timeout other = obj as Timeout;
 			return !ReferenceEquals(other, null) && milliseconds == other.milliseconds;
 		}
 
@@ -113,60 +113,60 @@ namespace Durations
 			return milliseconds;
 		}
 
-		public int CompareTo(object e)
+		public int CompareTo(object obj)
 		{
 			// A non-Timeout argument becomes null and yields 1 instead of throwing.
-			return Compare(this, e as Timeout);
+			return Compare(this, obj as Timeout);
 		}
 
-		public static bool operator >(Timeout e, Timeout i)
+		public static bool operator >(Timeout left, Timeout right)
 		{
-			return Compare(e, i) > 0;
+			return Compare(left, right) > 0;
 		}
 
-		public static bool operator <(Timeout e, Timeout i)
+		public static bool operator <(Timeout left, Timeout right)
 		{
-			return Compare(e, i) < 0;
+			return Compare(left, right) < 0;
 		}
 
-		public static bool operator >=(Timeout e, Timeout i)
+		public static bool operator >=(Timeout left, Timeout right)
 		{
-			return Compare(e, i) >= 0;
+			return Compare(left, right) >= 0;
 		}
 
-		public static bool operator <=(Timeout e, Timeout i)
+		public static bool operator <=(Timeout left, Timeout right)
 		{
-			return Compare(e, i) <= 0;
+			return Compare(left, right) <= 0;
 		}
 
-		public static bool operator ==(Timeout e, Timeout i)
+		public static bool operator ==(Timeout left, Timeout right)
 		{
-			return Compare(e, i) == 0;
+			return Compare(left, right) == 0;
 		}
 
-		public static bool operator !=(Timeout e, Timeout i)
+		public static bool operator !=(Timeout left, Timeout right)
 		{
-			return Compare(e, i) != 0;
+			return Compare(left, right) != 0;
 		}
 
-		public static int Compare(Timeout e, Timeout i)
+		public static int Compare(Timeout left, Timeout right)
 		{
 			// This check runs first so two nulls compare equal and == against null cannot throw.
-			if (ReferenceEquals(e, i))
+			if (ReferenceEquals(left, right))
 			{
 				return 0;
 			}
-			if (ReferenceEquals(e, null))
+			if (ReferenceEquals(left, null))
 			{
 				return -1;
 			}
-			if (ReferenceEquals(i, null))
+			if (ReferenceEquals(right, null))
 			{
 				return 1;
 			}
 			// TenSeconds against TwentySeconds compares 10000 with 20000, giving a negative
 			// result.
-			return e.milliseconds.CompareTo(i.milliseconds);
+			return left.milliseconds.CompareTo(right.milliseconds);
 		}
 	}
 }

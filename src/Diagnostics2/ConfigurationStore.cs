@@ -23,7 +23,7 @@ namespace Diagnostics2
                     if (sink is SettingChangeSink)
                     {
                         SettingChangeSink changeSink = (SettingChangeSink)sink;
-                        changeSink.OnSettingChanged((System.String)key, value, _hashTable);
+                        changeSink.OnSettingChanged(key, value, _hashTable);
                     }
                 }
                 _hashTable[key] = value;

@@ -21,7 +21,7 @@ internal static class Example
 
     private static void Main()
     {
-        // 1-4: ItemList holds, finds, removes, walks, copies and sizes items.
+        // ItemList holds, finds, removes, walks, copies and sizes items.
         ListItem first = new ListItem(), second = new ListItem(), third = new ListItem();
         var list = new ItemList(2);
         Console.WriteLine("Add gave slots {0}, {1}, {2}; capacity {3}", list.Add(first), list.Add(second), list.Add(third), list.GetCapacity());
@@ -37,16 +37,16 @@ internal static class Example
         list.SetCapacity(4);
         Console.WriteLine("SetCapacity(4): capacity {0} (4 + 4 - tail 3)", list.GetCapacity());
 
-        // 5: a synchronized wrapper shares the list.
+        // A synchronized wrapper shares the list.
         ItemList sync = ItemList.Synchronized(list);
         sync.Add(new ListItem());
         Console.WriteLine("through the wrapper: Count {0}, SyncRoot is the list: {1}", list.Count, ReferenceEquals(sync.SyncRoot, list));
 
-        // 6: Timeout presets compare by milliseconds.
+        // Timeout presets compare by milliseconds.
         Console.WriteLine("TwoMinutes == ExtendedTwoMinutes: {0}; TenSeconds < TwentySeconds: {1}; CompareTo(\"x\"): {2}",
             Timeout.TwoMinutes == Timeout.ExtendedTwoMinutes, Timeout.TenSeconds < Timeout.TwentySeconds, Timeout.TenSeconds.CompareTo("x"));
 
-        // 7-9: ErrorRecord hands records to listeners and to a collection scope.
+        // ErrorRecord hands records to listeners and to a collection scope.
         ErrorRecordEventHandler listener = (sender, args) => Console.WriteLine("listener got: " + args.GetRecord());
         ErrorRecord.AddListener(listener);
         ErrorRecord.LogFormatted(typeof(Example), "formatted", "with a message", null);
@@ -59,15 +59,15 @@ internal static class Example
         }
         Console.WriteLine("the scope gathered {0} records", gathered.Count);
 
-        // 10: ItemEventArgs carries one element.
+        // ItemEventArgs carries one element.
         var element = new ElementInfo();
         Console.WriteLine("ItemEventArgs carries the element: {0}", ReferenceEquals(new ItemEventArgs(element).SourceItem, element));
 
-        // 11: TypeBinder binds in any context.
+        // TypeBinder binds in any context.
         var binder = new TypeBinder(typeof(string), true);
         Console.WriteLine("TypeBinder {0}, active {1}, CanBind(null) {2}", binder.TargetType, binder.IsActive, binder.CanBind(null));
 
-        // 12-13: ConfigurationStore tells its change sinks, then hands out one view.
+        // ConfigurationStore tells its change sinks, then hands out one view.
         var store = new ConfigurationStore();
         store.AddCommitSink(new PrintingSink());
         store["size"] = 1;
